@@ -8,7 +8,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.Caching;
 using System.Data.SqlClient;
 using System;
-using RENBEMEX.TradingPlatform.Oracle;
 using LORVETRO.GenericBL;
 using LORVETRO;
 using FTBl;
