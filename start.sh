@@ -25,5 +25,5 @@ fastcgi-mono-server4 /applications=/:"$SITE"/ /socket=tcp:127.0.0.1:$((PORT + 1)
 MONO=$!
 nginx -p "$RUN" -e stderr -c "$RUN/nginx.conf" -g 'daemon off;' &
 NGINX=$!
-trap 'kill $MONO $NGINX; rm -rf "$RUN"' EXIT
+trap 'kill $MONO $NGINX 2> /dev/null; rm -rf "$RUN"' EXIT
 wait -n
