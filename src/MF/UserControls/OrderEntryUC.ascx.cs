@@ -16,16 +16,6 @@ using System.Data.SqlTypes;
 
 public partial class MF_UserControls_OrderEntryUC : LORVETRO.BaseUC
 {
-    protected System.Web.Profile.DefaultProfile Profile
-    {
-        get { return ((System.Web.Profile.DefaultProfile)Context.Profile); }
-    }
-
-    protected ASP.global_asax ApplicationInstance
-    {
-        get { return (ASP.global_asax)Context.ApplicationInstance; }
-    }
-
     protected void Page_Load(object sender, EventArgs e)
     {
         if (!IsPostBack)
